@@ -3,6 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public partial class accelerometer : MonoBehaviour {
 	
+	public float moveThreshold, speed;
+	public Rigidbody rocket, rocketClone;
+	
 
 	public accelerometer()
 	{
