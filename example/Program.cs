@@ -24,7 +24,7 @@ public static class Program
         var rotate = false;
         for (var i = 1; i < args.Length; i++)
         {
-            var v = i + 1 < args.Length ? args[i + 1].Split(',', 'x', '=') : null;
+            var v = i + 1 < args.Length ? args[i + 1].Split(',', 'x') : null;
             switch (args[i])
             {
                 case "--screen": Screen.width = int.Parse(v[0]); Screen.height = int.Parse(v[1]); i++; break;
@@ -35,9 +35,9 @@ public static class Program
                 case "--rotate": rotate = true; break;
                 case "--seconds": seconds = float.Parse(args[++i]); break;
                 case "--set":
-                    var field = typeof(Menu).Assembly.GetType(v[0].Split('.')[0]).GetField(v[0].Split('.')[1]);
-                    field.SetValue(null, Convert.ChangeType(v[1], field.FieldType));
-                    i++;
+                    var set = args[++i].Split('=');
+                    var field = typeof(Menu).Assembly.GetType(set[0].Split('.')[0]).GetField(set[0].Split('.')[1]);
+                    field.SetValue(null, Convert.ChangeType(set[1], field.FieldType));
                     break;
                 default: throw new ArgumentException("unknown option " + args[i]);
             }
