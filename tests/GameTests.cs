@@ -80,7 +80,9 @@ public class GameTests
         var background = Find<GUITexture>();
         Assert.Equal("UI/Android/MainMenu_720x1280", background.texture.name);
         Assert.Equal("(-640, -360, 1280, 720)", background.pixelInset.ToString());
-        Assert.Equal("(0.563, 1, 1)", background.transform.localScale.ToString());
+        Assert.Equal("(1, 1, 1)", background.transform.localScale.ToString());
+        Play("SceneMode", "--screen", "720x1280", "--seconds", "0.02");
+        Assert.Equal("(1, 1, 1)", Find<GUITexture>().transform.localScale.ToString());
     }
 
     [Fact]

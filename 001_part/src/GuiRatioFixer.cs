@@ -12,7 +12,7 @@ public class GuiRatioFixer : MonoBehaviour {
 
     void Start()
     {
-        m_NativeRatio = Screen.width / Screen.height;
+        m_NativeRatio = (float)Screen.width / (float)Screen.height;
         // Width bands: up to 320 uses the iPhone image, 321 to 599 the 480-wide images, and 600
         // and above the 720- or 800-wide images.
         if (Screen.width > 240) {
