@@ -12,7 +12,7 @@ public class GuiRatioFixer : MonoBehaviour {
 
     void Start()
     {
-        m_NativeRatio = (float)Screen.width / (float)Screen.height;
+        m_NativeRatio = (float)Screen.width / Screen.height;
         // Width bands: up to 320 uses the iPhone image, 321 to 599 the 480-wide images, and 600
         // and above the 720- or 800-wide images.
         if (Screen.width > 240) {
@@ -51,7 +51,7 @@ public class GuiRatioFixer : MonoBehaviour {
         }
 
         //Get current aspect ratio
-        float _currentRatio = ((float)Screen.width / (float)Screen.height);
+        float _currentRatio = (float)Screen.width / Screen.height;
 
         //Stretch X-scale
         Vector3 _currentScale = transform.localScale;
